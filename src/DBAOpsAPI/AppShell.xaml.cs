@@ -1,0 +1,9 @@
+namespace DBAOpsAPI;
+
+public partial class AppShell : Shell
+{
+    public AppShell()
+    {
+        InitializeComponent();
+    }
+}
