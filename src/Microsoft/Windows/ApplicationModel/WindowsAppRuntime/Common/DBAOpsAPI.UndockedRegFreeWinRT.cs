@@ -1,9 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Diagnostics.CodeAnalysis;
-using WFAT = Microsoft.Windows.Foundation.AttributeTargets;
 using WF = Microsoft.Windows.Foundation;
-using MWB = Microsoft.Windows.Build;
 namespace Microsoft.Windows.ApplicationModel.WindowsAppRuntime.Common
 {
     internal class AutoInitialize
@@ -27,5 +25,11 @@ namespace Microsoft.Windows.Foundation.UndockedRegFreeWinRTCS
 
             NativeMethods.WindowsAppRuntime_EnsureIsLoaded();
         }
+    }
+
+    internal static class NativeMethods
+    {
+        [System.Runtime.InteropServices.DllImport("Microsoft.WindowsAppRuntime.dll", ExactSpelling = true)]
+        internal static extern int WindowsAppRuntime_EnsureIsLoaded();
     }
 }
